@@ -208,6 +208,7 @@ namespace ProjectInfoManager
         /// This struct is the object passed to FormatterFunc for saving and loading. Renaming or
         /// retyping its fields can stop previously saved settings from loading.
         /// </summary>
+        [Serializable]
         public struct SettingInfoStruct
         {
             public string OutputDirectory;
@@ -243,7 +244,7 @@ namespace ProjectInfoManager
             }
         }
 
-        private static void SaveSettingInfo(string filePath)
+        public static void SaveSettingInfo(string filePath)
         {
             FormatterFunc.SaveObj(filePath, SettingInfo);
         }
