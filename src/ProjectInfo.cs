@@ -1,8 +1,5 @@
 using System;
-
-
 using System.IO;
-using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CommonClassLibrary;
