@@ -16,7 +16,7 @@ namespace ProjectInfoManager
         public static string wEbCAmFORwiN =
             "0103012400770067008500750106008401140088";
 
-        public static string FileTypes  = "".ToLower();
+        public static string FileTypes = "";
 
         public static string VendorID = "YOUR_VENDOR_ID";
         /// <summary>
